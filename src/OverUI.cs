@@ -590,6 +590,7 @@ public class OverUI : MonoBehaviour
 	
 	private void ShowCBtn ()
 	{
+		EnableBtn ();
 	}
 	
 	void OnGUI() {

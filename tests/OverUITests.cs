@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +22,20 @@ public class OverUITests
 	static int StarsShown (Scene scene)
 	{
 		return Array.FindAll (scene.over.stars, star => star.activeSelf).Length;
+	}
+
+	/// <summary>The lines that Debug.Log printed while the action ran.</summary>
+	internal static string[] Log (Action action)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter ();
+		Console.SetOut (log);
+		try {
+			action ();
+		} finally {
+			Console.SetOut (console);
+		}
+		return log.ToString ().Split ('\n', StringSplitOptions.RemoveEmptyEntries);
 	}
 
 	[Fact]
@@ -51,5 +66,140 @@ public class OverUITests
 			scene.Frames (1);
 		}
 		Assert.Equal (3, StarsShown (scene));
+	}
+
+	[Theory]
+	[InlineData (1, "TIME UP")]
+	[InlineData (0, "YOU FAIL")]
+	public void LostRoundOffersAContinueThenShowsTheLoss (int reason, string text)
+	{
+		Scene scene = Scene.Build ();
+		scene.PlayRound (win: false, reason: reason);
+		Assert.Equal (text, scene.over.resultWait.text);
+		scene.Frames (2);
+		Assert.True (scene.continueUI.qContinue.activeSelf);
+		Assert.False (scene.over.qOver.activeSelf);
+
+		scene.Click ("ContinueUI/Decline");
+		Assert.False (scene.continueUI.qContinue.activeSelf);
+		Assert.True (scene.over.qOver.activeSelf);
+		Assert.Equal (text, scene.over.result.text);
+		Assert.Equal (reason == 1 ? Color.red : Color.gray, scene.over.result.color);
+		Assert.False (scene.over.nextLevelBtn.activeSelf);
+		Assert.True (scene.sound.lostSound.isPlaying);
+	}
+
+	[Theory]
+	[InlineData ("RestartBtn", 1)]
+	[InlineData ("NextLevelBtn", 2)]
+	public void RestartAndNextLevelOpenThePreRoundScreenAtFullHealth (string button, int level)
+	{
+		Scene scene = WinLevel1 ();
+		scene.Frames (2);
+		PlayerRManager.player.blood = 20;
+		scene.Click ("OverUI/" + button);
+		Assert.Equal (level, LevelModeManager.curSelectLevel);
+		Assert.Equal (100, PlayerRManager.player.blood);
+		Assert.False (scene.over.qOver.activeSelf);
+		Assert.False (Ads.ads.bannerShown);
+		Assert.True (scene.freeMOrG.qFreeMOrG.activeSelf);
+	}
+
+	[Fact]
+	public void MenuLoadsTheMenuSceneBehindTheLoadingBarAndIgnoresButtons ()
+	{
+		Scene scene = WinLevel1 ();
+		scene.Frames (5);
+		Ads.ads.hideBanner ();
+		int visits = GameR.gameManager.ydCount;
+		scene.Click ("OverUI/MenuBtn");
+		Assert.True (Ads.ads.bannerShown);
+		Assert.Equal (0, StarsShown (scene));
+		Assert.Equal (visits + 1, GameR.gameManager.ydCount);
+		Assert.Equal (GameState.PROGRESS, GameR.gameState);
+		Assert.True (scene.over.slider.gameObject.activeSelf);
+
+		scene.Click ("OverUI/MenuBtn");
+		scene.Click ("OverUI/RestartBtn");
+		Assert.Equal (visits + 1, GameR.gameManager.ydCount);
+		Assert.True (scene.over.qOver.activeSelf);
+
+		scene.Frames (0.5f);
+		Assert.Equal (1, scene.over.slider.value);
+		Assert.False (GameR.async.allowSceneActivation);
+		scene.Frames (0.5f);
+		Assert.True (GameR.async.isDone);
+	}
+
+	[Fact]
+	public void RateShareAndMoreGamesReachThePlatform ()
+	{
+		Scene scene = WinLevel1 ();
+		scene.Frames (2);
+		Assert.Equal (new[] { "RateGame", "ShareOther", "OpenDownload com.sniper.spgw" }, Log (() => {
+			scene.Click ("OverUI/RateBtn");
+			scene.Click ("OverUI/ShareBtn");
+			scene.Click ("OverUI/Game1");
+		}));
+	}
+
+	[Fact]
+	public void RankShowsTheModesLeaderboardForTheMap ()
+	{
+		Scene scene = WinLevel1 ();
+		scene.Frames (2);
+		Assert.Equal (new[] { "ShowLeaderboardsRequested 2 1" }, Log (() => scene.Click ("OverUI/RankBtn")));
+
+		GameR.mapManager.curMapIndex = 2;
+		PlayerRManager.player.getCTJ (2);
+		int wins = PlayerRManager.player.CWin;
+		scene.PlayRound (mode: GameMode.CompetitiveMode);
+		scene.Frames (2);
+		Assert.Equal (new[] { "ShowLeaderboardsRequested " + (wins + 1) + " 6" }, Log (() => scene.Click ("OverUI/RankBtn")));
+	}
+
+	[Fact]
+	public void FreeCoinsReachTheAdOffer ()
+	{
+		Scene scene = WinLevel1 ();
+		scene.Frames (2);
+		Assert.Equal (new[] { "GetFreeCoint -1: no rewarded ad here, no coins granted" }, Log (() => scene.Click ("OverUI/GetFreeCoinsBtn")));
+	}
+
+	[Theory]
+	[InlineData (8, 3)]
+	[InlineData (6, 2)]
+	[InlineData (5, 1)]
+	[InlineData (0, 3)]
+	public void StarsFollowTheHitRatioAndZeroHitsGiveThree (int hits, int stars)
+	{
+		Scene scene = WinLevel1 (hits: hits);
+		scene.Frames (10);
+		Assert.Equal (stars, StarsShown (scene));
+		Assert.Equal (stars, GameR.modeManager.getStars (GameMode.LevelMode, 0, 1));
+	}
+
+	[Fact]
+	public void ReplayingAnEarlierLevelLowersNeitherTheStarsNorTheUnlockedLevel ()
+	{
+		WinLevel1 (hits: 5, unlocked: 3, savedStars: 3).Frames (2);
+		Assert.Equal (3, GameR.modeManager.getStars (GameMode.LevelMode, 0, 1));
+		Assert.Equal (3, GameR.modeManager.getLevelModeLevel (0));
+	}
+
+	[Fact]
+	public void OwnedGearWearsAndItsStockIsUsedAtZero ()
+	{
+		PropR armor = GameR.propManager.getCurSelectedArmor ();
+		PropR gloves = GameR.propManager.getCurSelectedGloves ();
+		armor.setCount (2, false);
+		armor.setDamage (1, false);
+		gloves.setCount (0, false);
+		gloves.setDamage (3, false);
+		WinLevel1 ().Frames (2);
+		Assert.Equal (0, armor.getDamage ());
+		Assert.Equal (1, armor.getCount ());
+		Assert.Equal (3, gloves.getDamage ());
+		Assert.Equal (0, gloves.getCount ());
 	}
 }
