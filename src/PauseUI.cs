@@ -91,6 +91,7 @@ public class PauseUI : MonoBehaviour
 			// uncalled.
 			GameR.SetSensitivityValue(GameR.sensitivityValue);
 			GameR.SetSmoothSpeed (GameR.smoothSpeed);
+			GameR.SetGameState (preState);
 			PlayUI.playUIScript.ShowPlay (true);
 
 		} else if ("Exit".Equals (btnname)) {
