@@ -112,6 +112,9 @@ public class OverUI : MonoBehaviour
 				case GameMode.LevelMode:
 					LevelModeManager.curSelectLevel -= 1;
 					break;	
+				case GameMode.ZombieMode:
+					ZombieQModeManager.curSelectLevel -= 1;
+					break;
 				}
 			}
 			// Next level reuses the already-incremented curSelectLevel, so it only closes the

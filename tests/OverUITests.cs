@@ -90,15 +90,19 @@ public class OverUITests
 	}
 
 	[Theory]
-	[InlineData ("RestartBtn", 1)]
-	[InlineData ("NextLevelBtn", 2)]
-	public void RestartAndNextLevelOpenThePreRoundScreenAtFullHealth (string button, int level)
+	[InlineData ("RestartBtn", GameMode.LevelMode, 1)]
+	[InlineData ("NextLevelBtn", GameMode.LevelMode, 2)]
+	[InlineData ("RestartBtn", GameMode.ZombieMode, 1)]
+	public void RestartAndNextLevelOpenThePreRoundScreenAtFullHealth (string button, GameMode mode, int level)
 	{
-		Scene scene = WinLevel1 ();
+		ZombieQModeManager.curSelectLevel = 1;
+		Scene scene = mode == GameMode.ZombieMode ? Scene.Build () : WinLevel1 ();
+		if (mode == GameMode.ZombieMode)
+			scene.PlayRound (mode: mode);
 		scene.Frames (2);
 		PlayerRManager.player.blood = 20;
 		scene.Click ("OverUI/" + button);
-		Assert.Equal (level, LevelModeManager.curSelectLevel);
+		Assert.Equal (level, mode == GameMode.ZombieMode ? ZombieQModeManager.curSelectLevel : LevelModeManager.curSelectLevel);
 		Assert.Equal (100, PlayerRManager.player.blood);
 		Assert.False (scene.over.qOver.activeSelf);
 		Assert.False (Ads.ads.bannerShown);
