@@ -123,8 +123,8 @@ public class Scene
 	}
 
 	/// <summary>
-	/// Plays the round's part: a level-mode round at the level, or a competitive, sniper or knife
-	/// round, on the current map runs for 30 s with these counts, then ends through the results
+	/// Plays the round's part: a level-mode or zombie round at the level, or a competitive, sniper or
+	/// knife round, on the current map runs for 30 s with these counts, then ends through the results
 	/// screen (reason 1: time ran out).
 	/// </summary>
 	public void PlayRound (bool win = true, int reason = 0, GameMode mode = GameMode.LevelMode, int level = 1,
@@ -137,6 +137,11 @@ public class Scene
 			LevelModeManager.playTime = Time.time;
 			LevelModeManager.killedCount = kills;
 			LevelModeManager.headshots = headshots;
+		} else if (mode == GameMode.ZombieMode) {
+			ZombieQModeManager.curSelectLevel = level;
+			ZombieQModeManager.playTime = Time.time;
+			ZombieQModeManager.killedCount = kills;
+			ZombieQModeManager.headshots = headshots;
 		} else {
 			// Competitive, sniper and knife rounds.
 			GangsterQModeManager.playTime = Time.time;

@@ -8,14 +8,14 @@ using Xunit;
 
 public class OverUITests
 {
-	/// <summary>A won level-mode round on map 1, level 1, with the level's saved progress as given.</summary>
-	static Scene WinLevel1 (int hits = 8, int unlocked = 1, int savedStars = 0)
+	/// <summary>A won round on map 1, level 1, with the level mode's saved progress as given.</summary>
+	static Scene WinLevel1 (int hits = 8, int unlocked = 1, int savedStars = 0, GameMode mode = GameMode.LevelMode)
 	{
 		Scene scene = Scene.Build ();
 		GameR.mapManager.curMapIndex = 1;
 		GameR.modeManager.setLevelModeLevel (0, unlocked);
 		GameR.modeManager.setStars (GameMode.LevelMode, 0, 1, savedStars);
-		scene.PlayRound (hits: hits);
+		scene.PlayRound (mode: mode, hits: hits);
 		return scene;
 	}
 
@@ -95,10 +95,7 @@ public class OverUITests
 	[InlineData ("RestartBtn", GameMode.ZombieMode, 1)]
 	public void RestartAndNextLevelOpenThePreRoundScreenAtFullHealth (string button, GameMode mode, int level)
 	{
-		ZombieQModeManager.curSelectLevel = 1;
-		Scene scene = mode == GameMode.ZombieMode ? Scene.Build () : WinLevel1 ();
-		if (mode == GameMode.ZombieMode)
-			scene.PlayRound (mode: mode);
+		Scene scene = WinLevel1 (mode: mode);
 		scene.Frames (2);
 		PlayerRManager.player.blood = 20;
 		scene.Click ("OverUI/" + button);
