@@ -223,7 +223,7 @@ public class OverUI : MonoBehaviour
 				player = PlayerRManager.player;
 				// Accuracy ratio; with zero shots fired this is 0/0, which gives NaN and falls
 				// through to one star, while the later modes treat zero hits as three stars.
-				float hit = (float)player.shoothited / (float)(player.shootCount);
+				float hit = (float)player.shoothited / player.shootCount;
 				// Star thresholds: above 0.7 gives three, above 0.5 gives two, anything else gives
 				// one. For example, 8 hits from 10 shots is 0.8, which gives three stars.
 				if (hit > 0.7) {
@@ -253,7 +253,7 @@ public class OverUI : MonoBehaviour
 			player.setCoins (player.coins + GameManagerR.rewardCoins);
 			level.text = "L:" + ZombieQModeManager.curSelectLevel;
 			if (GameR.gameManager.bWin) {
-				float hit = (float)player.shoothited / (float)(player.shootCount);
+				float hit = (float)player.shoothited / player.shootCount;
 				Debug.Log (player.shoothited);
 				Debug.Log (player.shootCount);
 				int sc = 0;
@@ -314,7 +314,7 @@ public class OverUI : MonoBehaviour
 			player.setCoins (player.coins + GameManagerR.rewardCoins);
 			level.text = "L" + BreakBombModeManager.curSelectLevel;
 			if (GameR.gameManager.bWin) {
-				float hit = (float)player.shoothited / (float)(player.shootCount);
+				float hit = (float)player.shoothited / player.shootCount;
 				Debug.Log (player.shoothited);
 				Debug.Log (player.shootCount);
 				int sc = 0;
@@ -361,7 +361,7 @@ public class OverUI : MonoBehaviour
 			player.setCoins (player.coins + GameManagerR.rewardCoins);
 			level.text = "L" + LevelModeManager.curSelectLevel;
 			if (GameR.gameManager.bWin) {
-				float hit = (float)player.shoothited / (float)(player.shootCount);
+				float hit = (float)player.shoothited / player.shootCount;
 				Debug.Log (player.shoothited);
 				Debug.Log (player.shootCount);
 				int sc = 0;
@@ -406,7 +406,7 @@ public class OverUI : MonoBehaviour
 			player.setCoins (player.coins + GameManagerR.rewardCoins);
 			level.text = "L" + HostageRescueModeManager.curSelectLevel;
 			if (GameR.gameManager.bWin) {
-				float hit = (float)player.shoothited / (float)(player.shootCount);
+				float hit = (float)player.shoothited / player.shootCount;
 				Debug.Log (player.shoothited);
 				Debug.Log (player.shootCount);
 				int sc = 0;
