@@ -67,13 +67,13 @@ public class PauseUI : MonoBehaviour
 	public void SensitivityChange ()
 	{
 		GameR.sensitivityValue = (sensitivity.value + 0.1f) * 2;
-		sensitivityValue.text = "" + GameR.sensitivityValue.ToString ("0.00");
+		sensitivityValue.text = GameR.sensitivityValue.ToString ("0.00");
 	}
 
 	public void SmoothSpeedChange ()
 	{
 		GameR.smoothSpeed = (smoothSpeedSlider.value + 0.1f) * 2;
-		smoothSpeedLabel.text = "" + GameR.smoothSpeed.ToString ("0.00");
+		smoothSpeedLabel.text = GameR.smoothSpeed.ToString ("0.00");
 	}
 	
 	public void PauseBtnResponse ()
